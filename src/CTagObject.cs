@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using BlueCieloECM.InnoCielo.Interop.ICTagExtractor;
 using System.Runtime.InteropServices;
 using BlueCieloECM.AssetManagement.Models;
@@ -21,7 +22,22 @@ public unsafe partial class CTagObject : IIcTagObject
     private ValueType m_pObjID;
     private CTagEntryBase* m_pTagEntry;
 
+    public CTagObject(BlockReference pBlock, string psTagPropName)
+    {
+        m_psTagPropName = psTagPropName;
+        m_psTagValue = pBlock.Attributes[psTagPropName];
+        m_psTagType = pBlock.Name;
+        m_psTypeDispName = pBlock.Name;
+        m_psCoordinateX = pBlock.X.ToString(CultureInfo.InvariantCulture);
+        m_psCoordinateY = pBlock.Y.ToString(CultureInfo.InvariantCulture);
+        m_psLayerName = pBlock.Layer;
+        m_i64ObjID = pBlock.Id.Handle;
+    }
 
+    void MakeObjectID()
+    {
+        m_pObjID = new ObjectId(m_i64ObjID);
+    }
 
     // interface properties
     public virtual string Tag

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Runtime.ConstrainedExecution;
+using System.Runtime.InteropServices;
 
 
 unsafe partial class ImageStreamHolder : IDisposable
@@ -14,6 +15,20 @@ unsafe partial class ImageStreamHolder : IDisposable
         m_ulImgID = 0;
         m_pStream = null;
         m_hGlobRes = null;
+    }
+
+    // copies embedded image <id>.png into unmanaged memory, which m_pStream reads
+    public void LoadImage(uint ulImgID)
+    {
+        using (Stream pRes = typeof(ImageStreamHolder).Assembly.GetManifestResourceStream(ulImgID + ".png"))
+        {
+            int iSize = (int)pRes.Length;
+            m_hGlobRes = (void*)Marshal.AllocHGlobal(iSize);
+            m_pStream = new UnmanagedMemoryStream((byte*)m_hGlobRes, iSize, iSize, FileAccess.ReadWrite);
+            pRes.CopyTo(m_pStream);
+            m_pStream.Position = 0;
+        }
+        m_ulImgID = ulImgID;
     }
 
     public void FreeImage()

@@ -23,6 +23,14 @@ public unsafe partial class RibbonCommandHandler:ICommand, IDisposable
 		return true;
 	}
 
+	public virtual void Execute(object parameter)
+	{
+		if(m_pExtLinker != null)
+		{
+			Module1.commandExecute((CRibbonBase*)m_pExtLinker, parameter);
+		}
+	}
+
 	public virtual event EventHandler CanExecuteChanged
 	{
 		add
