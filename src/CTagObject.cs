@@ -72,7 +72,7 @@ public unsafe partial class CTagObject : IIcTagObject
                MakeObjectID();
 
                 // launch core logic in CAssetDialogImpl
-               fResult = Module1.get_IsPropertyExist_3(m_pLinker, m_pObjID, Name);
+               fResult = Module1.IsPropertyExist(m_pLinker, m_pObjID, Name);
             }
         }
         return fResult;
@@ -96,7 +96,7 @@ public unsafe partial class CTagObject : IIcTagObject
                MakeObjectID();
 
                 // launch core logic in CAssetDialogImpl  
-                return Module1.get_GetPropertyValue(m_pLinker, m_pObjID, Name);
+                return Module1.GetPropertyValue(m_pLinker, m_pObjID, Name);
             }
         }
         return "";
@@ -117,7 +117,7 @@ public unsafe partial class CTagObject : IIcTagObject
 
                MakeObjectID();
                 // launch core logic in CAssetDialogImpl
-                Module1.set_SetPropertyValue(m_pLinker, m_pObjID, Name, valueStr, 1);
+                Module1.SetPropertyValue(m_pLinker, m_pObjID, Name, valueStr, 1);
             }
         }
     }

@@ -52,19 +52,19 @@ public static unsafe class Module1
 		return null;
 	}
 
-	public static bool get_IsPropertyExist_3(CAssetDialogImpl* pLinker, ValueType pObjID, string psName)
+	public static bool IsPropertyExist(CAssetDialogImpl* pLinker, ValueType pObjID, string psName)
 	{
 		return AttributeName(Drawing.Working.GetObject((ObjectId)pObjID), psName) != null;
 	}
 
-	public static object get_GetPropertyValue(CAssetDialogImpl* pLinker, ValueType pObjID, string psName)
+	public static object GetPropertyValue(CAssetDialogImpl* pLinker, ValueType pObjID, string psName)
 	{
 		BlockReference pBlock = Drawing.Working.GetObject((ObjectId)pObjID);
 		string psAttr = AttributeName(pBlock, psName);
 		return (psAttr != null) ? pBlock.Attributes[psAttr] : "";
 	}
 
-	public static void set_SetPropertyValue(CAssetDialogImpl* pLinker, ValueType pObjID, string psName, string psValue, int iFlags)
+	public static void SetPropertyValue(CAssetDialogImpl* pLinker, ValueType pObjID, string psName, string psValue, int iFlags)
 	{
 		BlockReference pBlock = Drawing.Working.GetObject((ObjectId)pObjID);
 		string psAttr = AttributeName(pBlock, psName);
