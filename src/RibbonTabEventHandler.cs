@@ -18,7 +18,7 @@ public unsafe class RibbonTabEventHandler:IDisposable
 		m_pExtLinker = null;
 	}
 
-	public void ActivatedHandler(Object par1, System.EventArgs par2)
+	public void ActivatedHandler(Object pSender, System.EventArgs pArgs)
 	{
 		if(m_fInEvent == 0)
 		{
